@@ -1,0 +1,21 @@
+using UnityEngine;
+
+using Facebook;
+
+namespace Facebook
+{
+	/// <summary>
+	/// Supplies the iOS implementation of the Facebook interface to the shared loader.
+	/// </summary>
+	public class IOSFacebookLoader : FB.CompiledFacebookLoader
+	{
+		protected override IFacebook fb
+		{
+			get {
+				return FBComponentFactory.GetComponent<IOSFacebook>();
+
+			}
+		}
+	}
+
+}
