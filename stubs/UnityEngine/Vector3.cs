@@ -1,0 +1,26 @@
+// Stand-in for the engine's (Unity's) Vector3: written from this game's calls, not the engine's code.
+using System;
+
+namespace UnityEngine;
+
+public struct Vector3
+{
+	public float x, y, z;
+
+	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+	public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+	public static Vector3 up { get { return new Vector3(0, 1, 0); } }
+	public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+	public float magnitude { get { return MathF.Sqrt(Dot(this, this)); } }
+
+	public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+	public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+
+	public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+	public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+	public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+	public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+
+	public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
+}
