@@ -98,8 +98,9 @@ public static class Engine
 				if (a.GetInstanceID() < b.GetInstanceID() && a.gameObject != b.gameObject
 					&& (a.transform.position - b.transform.position).magnitude < a.radius + b.radius)
 				{
-					overlapping.Add((a.GetInstanceID(), b.GetInstanceID()));
-					if (touching.Contains((a.GetInstanceID(), b.GetInstanceID()))) continue;
+					var pair = (a.GetInstanceID(), b.GetInstanceID());
+					overlapping.Add(pair);
+					if (touching.Contains(pair)) continue;
 					a.gameObject.SendMessage("OnTriggerEnter", b);
 					b.gameObject.SendMessage("OnTriggerEnter", a);
 				}

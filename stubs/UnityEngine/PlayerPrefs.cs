@@ -8,7 +8,7 @@ namespace UnityEngine;
 
 public static class PlayerPrefs
 {
-	const string File = "PlayerPrefs.txt";
+	const string FileName = "PlayerPrefs.txt";
 	static Dictionary<string, object> prefs;
 
 	internal static Dictionary<string, object> Prefs
@@ -17,8 +17,8 @@ public static class PlayerPrefs
 		{
 			if (prefs != null) return prefs;
 			prefs = new Dictionary<string, object>();
-			if (System.IO.File.Exists(File))
-				foreach (var line in System.IO.File.ReadAllLines(File).Select(l => l.Split('\t', 3)))
+			if (File.Exists(FileName))
+				foreach (var line in File.ReadAllLines(FileName).Select(l => l.Split('\t', 3)))
 					prefs[line[1]] = line[0] == "int" ? int.Parse(line[2]) : line[2];
 			return prefs;
 		}
@@ -32,6 +32,6 @@ public static class PlayerPrefs
 
 	public static void Save()
 	{
-		System.IO.File.WriteAllLines(File, Prefs.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
+		File.WriteAllLines(FileName, Prefs.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
 	}
 }
