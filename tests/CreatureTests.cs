@@ -43,11 +43,14 @@ public class CreatureTests : EngineTest
 		Assert.False(patrol.enabled);
 		Assert.True(animation.IsPlaying("run"));
 		Assert.Equal(90, stag.transform.eulerAngles.y, 3);
-		Assert.Equal(50 * 0.125f * 0.125f, stag.transform.position.x, 3);
+		Assert.Equal(50 * 0.125f, stag.transform.position.x, 3);
 
 		player.transform.eulerAngles = new Vector3(0, 270, 0);
-		Engine.Step(0.125f);
+		player.transform.position = new Vector3(50 * 0.125f, 0, 3);
+		Engine.Step(0.0625f);
+		Engine.Step(0.0625f);
 		Assert.Equal(90, stag.transform.eulerAngles.y, 3);
+		Assert.Equal(2 * 50 * 0.125f, stag.transform.position.x, 3);
 		player.transform.position = stag.transform.position;
 		Engine.Step(0.125f);
 		Assert.Equal(180, stag.transform.eulerAngles.y, 3);

@@ -72,7 +72,7 @@ public class moveaway : MonoBehaviour
 		moveDirection = Vector3.forward;
 		moveDirection = transform.TransformDirection(moveDirection);
 		moveDirection *= runSpeed;
-		controller.SimpleMove(moveDirection * Time.deltaTime );
+		controller.SimpleMove(moveDirection);
 		animation.Stop ("idle1");
 		animation.Stop ("walk");
 		animation.Play ("run");
