@@ -15,7 +15,7 @@ public class GameMusic : UnityEngine.MonoBehaviour
         // turns it off.
         if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True") ((UnityEngine.AudioSource) UnityEngine.GameObject.Find("GameMusic").GetComponent(typeof(UnityEngine.AudioSource))).enabled = true; else ((UnityEngine.AudioSource) UnityEngine.GameObject.Find("GameMusic").GetComponent(typeof(UnityEngine.AudioSource))).enabled = false;
         // Scene index 0 plays at full volume, all others at 0.2.
-        if (UnityEngine.Application.loadedLevel == 0) ((UnityEngine.Component) this).audio.volume = (float) 1; else ((UnityEngine.Component) this).audio.volume = 0.2f;
+        if (UnityEngine.Application.loadedLevel == 0) audio.volume = 1f; else audio.volume = 0.2f;
     }
     
     public virtual void  Main()
