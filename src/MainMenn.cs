@@ -82,7 +82,6 @@ public class MainMenn : MonoBehaviour
 	
 	// Update function
 	 public  void Update (){
-		bool chkWorking = true;
 		// Move as time goes on to indicate progress
 		progress = Time.time * 0.5f;
 		
@@ -92,7 +91,7 @@ public class MainMenn : MonoBehaviour
 		{
 			audio.volume = 0.8f;
 		}
-		else if(muted == chkWorking)
+		else if(muted)
 		{
 			audio.volume = 0;
 		}
@@ -102,7 +101,6 @@ public class MainMenn : MonoBehaviour
 	
 	// OnGUI event 
 	 public void OnGUI (){
-		bool chkWorking = true;
 
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), MenuBG);
 		
@@ -190,7 +188,7 @@ public class MainMenn : MonoBehaviour
 					PlayerPrefs.Save();						
 				}
 			}
-			else if(muted == chkWorking)
+			else if(muted)
 			{
 				if(GUI.Button(new Rect(Screen.width*0.03f,Screen.height*0.86f,Screen.width*0.1f,Screen.height*0.10f), musicOff, GUI.skin.customStyles[0]))
 				{
