@@ -76,20 +76,14 @@ public class ArrowLogic : MonoBehaviour {
 
 
 	/// <summary>
-	/// Launch direction is the arrow's forward axis tilted up by angle radians; target only feeds
-	/// values that are later overwritten.
+	/// Launch direction is the arrow's forward axis tilted up by angle radians; target is not used.
 	/// </summary>
 	public void Fire(float force, float angle, Vector3 target) {
-		Vector3 dist = target - transform.position;
-		float distY = dist.magnitude;
-		Vector3 distXZ = dist/distY;
-		
-		distXZ =  new Vector3(0, Mathf.Sin(angle), Mathf.Cos(angle));
 		// For example, angle 0.5 gives about 0.88 forward and 0.48 up, so force 20 starts at
 		// roughly 17.6 forward and 9.6 up.
-		distXZ = transform.forward * Mathf.Cos(angle);
-		distXZ += transform.up * Mathf.Sin(angle);
-		velocity = distXZ * force;
+		Vector3 direction = transform.forward * Mathf.Cos(angle);
+		direction += transform.up * Mathf.Sin(angle);
+		velocity = direction * force;
 		gravity = Vector3.up * -9.81f;
 		moving = true;
 	}
