@@ -87,7 +87,7 @@ public class ArrowLogic : MonoBehaviour {
 		gravity = Vector3.up * -9.81f;
 		moving = true;
 	}
-	private Transform truit;
+	private Transform fruit;
 	
 	
 	// Update is called once per frame
@@ -125,7 +125,7 @@ public class ArrowLogic : MonoBehaviour {
 			
 			timmer-=Time.deltaTime;
 			if(timmer>=0){
-				truit.rigidbody.AddForce (transform.forward * 10);
+				fruit.rigidbody.AddForce (transform.forward * 10);
 			}else{
 				isApplyforce=false;
 				timmer=0.0f;
@@ -168,9 +168,9 @@ public class ArrowLogic : MonoBehaviour {
 
 			if (collision.gameObject.tag == "EnemyArcher1") {
 
-				Transform arrowKapla = collision.transform.FindChild ("fruit");
+				Transform enemyFruit = collision.transform.FindChild ("fruit");
 				// Releasing the fruit lets it fall when the enemy archer is hit.
-				arrowKapla.rigidbody.useGravity=true;
+				enemyFruit.rigidbody.useGravity=true;
 
 				if (PlayerPrefs.GetString ("MusicOn") == "True") {
 
@@ -243,7 +243,7 @@ public class ArrowLogic : MonoBehaviour {
 				PlayerPrefs.SetString ("appl", "yes");
 				PlayerPrefs.Save ();
 				collision.gameObject.rigidbody.useGravity=true;
-				truit=collision.transform;
+				fruit=collision.transform;
 				isApplyforce=true;
 				if (PlayerPrefs.GetString ("MusicOn") == "True") {
 					
